@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using Casino.PokerCards;
 using Org.Mentalis.Multimedia;
@@ -9,9 +10,9 @@ namespace Casino.VideoPoker
 	public class Form1 : System.Windows.Forms.Form
 	{
 		// Declare the class level constants for the file paths.
-		private const string IMAGE_FILE_PATH = @"C:\Documents and Settings\garvedor\My Documents\My Stuff\CIS 487\Term Project\Images\";
-		private const string CARD_IMAGE_FILE_PATH = @"C:\Documents and Settings\garvedor\My Documents\My Stuff\CIS 487\Term Project\Images\Cards\cards\";
-		private const string SOUND_FILE_PATH = @"C:\Documents and Settings\garvedor\My Documents\My Stuff\CIS 487\Term Project\Casino\Sounds\";
+		private static readonly string IMAGE_FILE_PATH = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Images") + Path.DirectorySeparatorChar;
+		private static readonly string CARD_IMAGE_FILE_PATH = Path.Combine(IMAGE_FILE_PATH, "Cards", "cards") + Path.DirectorySeparatorChar;
+		private static readonly string SOUND_FILE_PATH = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Casino", "Sounds") + Path.DirectorySeparatorChar;
 		
 		// Create component level controls and data structures.
 		private System.Windows.Forms.PictureBox cardHolder1;
