@@ -161,22 +161,36 @@ namespace Casino.VideoPoker.Tests
 			Application.DoEvents();
 		}
 
+		// Bets, deals, holds all five cards and puts the given hand behind them, ready to draw.
+		private void HoldHand(int[] indexes)
+		{
+			Click("_betMaxButton");
+			Click("_dealButton");
+			for(int i = 0; i < 5; i++)
+			{
+				ClickCard(i + 1);
+				Field("card" + (i + 1)).SetValue(_form, new Card(indexes[i]));
+			}
+		}
+
+		[Theory]
+		[MemberData(nameof(Casino.PokerCards.Tests.PokerCardsTests.Hands), MemberType = typeof(Casino.PokerCards.Tests.PokerCardsTests))]
+		public void DrawPaysEachHandByTheTable(WinningPokerHands hand, int a, int b, int c, int d, int e)
+		{
+			HoldHand(new int[] { a, b, c, d, e });
+
+			Click("_dealButton");
+
+			Assert.Equal("Payout: $" + TablePayout(hand), Find("_payoutLabel").Text);
+			Assert.Equal("Balance: $" + (95 + TablePayout(hand)), Find("_balanceLabel").Text);
+		}
+
 		[Fact]
 		public void OutOfCreditsAsksAndYesGivesOneHundred()
 		{
 			Field("_balance").SetValue(_form, 5.0);
-			Click("_betMaxButton");
-			Click("_dealButton");
-			for(int n = 1; n <= 5; n++)
-			{
-				ClickCard(n);
-			}
 			// Hold a losing hand: 2, 5, 9, Jack, King of mixed suits.
-			int[] loser = { 1, 17, 34, 49, 12 };
-			for(int i = 0; i < 5; i++)
-			{
-				Field("card" + (i + 1)).SetValue(_form, new Card(loser[i]));
-			}
+			HoldHand(new int[] { 1, 17, 34, 49, 12 });
 			string question = null;
 			Timer answer = new Timer();
 			answer.Interval = 200;

@@ -8,18 +8,23 @@ namespace Casino.PokerCards.Tests
 	public class PokerCardsTests
 	{
 		// Card indexes: hearts 0-12, diamonds 13-25, clubs 26-38, spades 39-51; each suit Ace, 2 ... 10, Jack, Queen, King.
+		public static readonly object[][] Hands =
+		{
+			new object[] { WinningPokerHands.RoyalFlush, 9, 10, 11, 12, 0 },
+			new object[] { WinningPokerHands.StraightFlush, 1, 2, 3, 4, 5 },
+			new object[] { WinningPokerHands.FourOfAKind, 7, 20, 33, 46, 1 },
+			new object[] { WinningPokerHands.FullHouse, 7, 20, 33, 12, 25 },
+			new object[] { WinningPokerHands.Flush, 1, 3, 5, 7, 10 },
+			new object[] { WinningPokerHands.Straight, 3, 17, 31, 45, 7 },
+			new object[] { WinningPokerHands.Straight, 0, 14, 28, 42, 4 },
+			new object[] { WinningPokerHands.ThreeOfAKind, 7, 20, 33, 40, 12 },
+			new object[] { WinningPokerHands.TwoPair, 7, 20, 38, 51, 1 },
+			new object[] { WinningPokerHands.JacksOrBetter, 10, 23, 27, 43, 8 },
+			new object[] { WinningPokerHands.Loser, 9, 22, 27, 43, 12 }
+		};
+
 		[Theory]
-		[InlineData(WinningPokerHands.RoyalFlush, 9, 10, 11, 12, 0)]
-		[InlineData(WinningPokerHands.StraightFlush, 1, 2, 3, 4, 5)]
-		[InlineData(WinningPokerHands.FourOfAKind, 7, 20, 33, 46, 1)]
-		[InlineData(WinningPokerHands.FullHouse, 7, 20, 33, 12, 25)]
-		[InlineData(WinningPokerHands.Flush, 1, 3, 5, 7, 10)]
-		[InlineData(WinningPokerHands.Straight, 3, 17, 31, 45, 7)]
-		[InlineData(WinningPokerHands.Straight, 0, 14, 28, 42, 4)]
-		[InlineData(WinningPokerHands.ThreeOfAKind, 7, 20, 33, 40, 12)]
-		[InlineData(WinningPokerHands.TwoPair, 7, 20, 38, 51, 1)]
-		[InlineData(WinningPokerHands.JacksOrBetter, 10, 23, 27, 43, 8)]
-		[InlineData(WinningPokerHands.Loser, 9, 22, 27, 43, 12)]
+		[MemberData(nameof(Hands))]
 		public void GetResultRanksTheHand(WinningPokerHands expected, int a, int b, int c, int d, int e)
 		{
 			Card[] cards = new int[] { a, b, c, d, e }.Select(i => new Card(i)).ToArray();
