@@ -1,7 +1,6 @@
 // Stand-in for the Mentalis.org multimedia library (Org.Mentalis.Multimedia), which is
 // not served by any package registry. It holds only the members that Form1 calls and
 // hands the playing on to System.Media.SoundPlayer.
-using System;
 using System.Media;
 
 namespace Org.Mentalis.Multimedia

@@ -181,8 +181,9 @@ namespace Casino.VideoPoker.Tests
 
 			Click("_dealButton");
 
-			Assert.Equal("Payout: $" + TablePayout(hand), Find("_payoutLabel").Text);
-			Assert.Equal("Balance: $" + (95 + TablePayout(hand)), Find("_balanceLabel").Text);
+			int payout = TablePayout(hand);
+			Assert.Equal("Payout: $" + payout, Find("_payoutLabel").Text);
+			Assert.Equal("Balance: $" + (95 + payout), Find("_balanceLabel").Text);
 		}
 
 		[Fact]

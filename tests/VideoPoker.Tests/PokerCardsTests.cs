@@ -1,6 +1,4 @@
-using System;
 using System.Linq;
-using Casino.PokerCards;
 using Xunit;
 
 namespace Casino.PokerCards.Tests
