@@ -128,7 +128,7 @@ namespace Casino.VideoPoker
 			this._exitButton.Size = new System.Drawing.Size(112, 40);
 			this._exitButton.TabIndex = 3;
 			this._exitButton.Text = "E&xit";
-			this._exitButton.Click += new System.EventHandler(this.button2_Click);
+			this._exitButton.Click += new System.EventHandler(this._exitButton_Click);
 			// 
 			// cardHolder2
 			// 
@@ -652,7 +652,7 @@ namespace Casino.VideoPoker
 			}
 		}
 
-		private void button2_Click(object sender, System.EventArgs e)
+		private void _exitButton_Click(object sender, System.EventArgs e)
 		{
 			Application.Exit();
 		}
