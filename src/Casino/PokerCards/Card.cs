@@ -12,8 +12,6 @@ namespace Casino.PokerCards
 
 		public Card(int cardIndex)
 		{
-			int j = 0;
-			
 			if(cardIndex < 13)
 			{
 				_suit = "Hearts";
@@ -28,8 +26,7 @@ namespace Casino.PokerCards
 					else
 					{
 						_value = cardIndex + 1;
-						j = cardIndex + 1;
-						_faceValue = j.ToString();
+						_faceValue = _value.ToString();
 					}
 				}
 				else
@@ -62,14 +59,12 @@ namespace Casino.PokerCards
 					if(cardIndex == 13)
 					{
 						_value = 14;
-						j = (cardIndex % 13) + 1;
 						_faceValue = "Ace";
 					}
 					else
 					{
 						_value = cardIndex % 13 + 1;
-						j = (cardIndex % 13) + 1;
-						_faceValue = j.ToString();
+						_faceValue = _value.ToString();
 					}
 				}
 				else
@@ -102,14 +97,12 @@ namespace Casino.PokerCards
 					if(cardIndex == 26)
 					{
 						_value = 14;
-						j = (cardIndex % 13) + 1;
 						_faceValue = "Ace";
 					}
 					else
 					{
 						_value = cardIndex % 13 + 1;
-						j = (cardIndex % 13) + 1;
-						_faceValue = j.ToString();
+						_faceValue = _value.ToString();
 					}
 				}
 				else
@@ -143,14 +136,12 @@ namespace Casino.PokerCards
 					if(cardIndex == 39)
 					{
 						_value = 14;
-						j = (cardIndex % 13) + 1;
 						_faceValue = "Ace";
 					}
 					else
 					{
 						_value = cardIndex % 13 + 1;
-						j = (cardIndex % 13) + 1;
-						_faceValue = j.ToString();
+						_faceValue = _value.ToString();
 					}
 				}
 				else
